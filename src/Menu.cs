@@ -36,6 +36,10 @@ public class Menu : MonoBehaviour {
 			
 			audio.Stop();
 		}
+		else if(!audio.isPlaying)
+		{
+			audio.Play();
+		}
 	}
 	void OnMouseDown() {
 		Debug.Log ("OnMouseDown");
