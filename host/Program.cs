@@ -34,14 +34,15 @@ static void Show()
     var camera = GameObject.Find("Main Camera").GetComponent<Camera>();
     foreach (var g in Engine.scene)
     {
-        var x = camera.WorldToScreenPoint(g.transform.position).x;
+        var position = g.transform.position;
+        var x = camera.WorldToScreenPoint(position).x;
         if (!g.activeInHierarchy || x < 0 || x > 2 * camera.orthographicSize * camera.aspect)
             continue;
         var text = g.GetComponent<TextMesh>();
         var sprite = g.GetComponent<SpriteRenderer>();
         if (text != null && text.text != "")
-            Console.WriteLine($"  {g.name}: \"{text.text}\" at {g.transform.position}");
+            Console.WriteLine($"  {g.name}: \"{text.text}\" at {position}");
         if (sprite != null && sprite.enabled && sprite.sprite != null)
-            Console.WriteLine($"  {g.name}: {sprite.sprite.name} at {g.transform.position}");
+            Console.WriteLine($"  {g.name}: {sprite.sprite.name} at {position}");
     }
 }

@@ -155,13 +155,9 @@ public static class Scenes
     static GameObject Make(string name, float x, float y, GameObject parent = null)
     {
         var g = new GameObject(name);
-        var position = new Vector3(x, y);
         if (parent != null)
-        {
             g.transform.parent = parent.transform;
-            position = position + parent.transform.position;
-        }
-        g.transform.position = position;
+        g.transform.localPosition = new Vector3(x, y);
         return g;
     }
 
