@@ -85,6 +85,7 @@ public class MoverForward : MonoBehaviour {
 				// The flying loop uses the second source, leaving the run source stopped.
 				playerAudio1.loop=true;
 				playerAudio1.clip=counterSnd;
+				if(Audiomanager.isSound)
 				playerAudio1.Play();
 		}
 		}

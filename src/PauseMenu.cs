@@ -25,6 +25,7 @@ public class PauseMenu : MonoBehaviour {
 	void OnMouseUp()
 	{
 		
+		if(playerAudio==null)
 		playerAudio = gameObject.AddComponent<AudioSource>();
 		hitSnd =(AudioClip) Resources.Load("Sounds/SFX/Menu_Button", typeof(AudioClip));
 		if(Audiomanager.isSound)

@@ -51,6 +51,12 @@ public class MenuTests : HostScene
         Assert.Equal("sound on", Get<SpriteRenderer>("Sound").sprite.name);
         Assert.True(music.isPlaying);
         Assert.Contains("sound: Menu_Button", Printed);
+        Engine.Click("Sound");
+        Engine.Click("Play");
+        JumpFirstHurdle();
+        Engine.Run(24);
+        Assert.True(Get<Animator>("Player").GetBool("flying"));
+        Assert.DoesNotContain("flying loop", Printed);
     }
 
     [Fact]
