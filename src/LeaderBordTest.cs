@@ -13,7 +13,7 @@ public static class LeaderBordTest
     #endregion
 
     #region PUBLIC_API
-    public static void Initializationard()
+    public static void InitializeLeaderBoard()
     {
 		// debug
         PlayGamesPlatform.DebugLogEnabled = true;
@@ -41,7 +41,7 @@ public static class LeaderBordTest
         });
 
     }
-    public static void UpdateScoreOnard(long score, string rdid)
+    public static void UpdateScoreOnLeaderBoard(long score, string rdid)
     {
         // The result is only logged and a failed submission is not retried.
         Social.ReportScore(score, rdid, (bool success) =>
@@ -71,7 +71,7 @@ public static class LeaderBordTest
                     "\nUser ID: " + Social.localUser.id + "\nIsUnderage: " + Social.localUser.underage;
                 Debug.Log(userInfo);
                 // cal function to add score on lider bord 
-                UpdateScoreOnard(score,id);
+                UpdateScoreOnLeaderBoard(score,id);
             }
             else
             {

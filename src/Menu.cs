@@ -25,7 +25,7 @@ public class Menu : MonoBehaviour {
 			audio.Stop();
 		}
 		myrendrer =this.gameObject.GetComponent <SpriteRenderer>();
-		LeaderBordTest.Initializationard();
+		LeaderBordTest.InitializeLeaderBoard();
 	}
 	
 	// Update is called once per frame

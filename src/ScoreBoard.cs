@@ -22,7 +22,7 @@ public class ScoreBoard : MonoBehaviour {
 		long temmpbest= (long)PlayerPrefs.GetFloat("BestScore",1);
 		if(temmpbest<newscore)
 		{
-			LeaderBordTest.UpdateScoreOnard(newscore,"LEADERBOARD_ID_PLACEHOLDER");
+			LeaderBordTest.UpdateScoreOnLeaderBoard(newscore,"LEADERBOARD_ID_PLACEHOLDER");
 			temmpbest=newscore;
 			PlayerPrefs.SetFloat("BestScore",newscore);
 		}

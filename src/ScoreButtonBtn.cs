@@ -33,7 +33,7 @@ public class ScoreButtonBtn : MonoBehaviour {
 		case "LeaderBoard":
 			LeaderBordTest.LogIn();
 			LeaderBordTest.ShowLeaderBoard();
-			Debug.Log("rdTest.Showard ();");
+			Debug.Log("LeaderBordTest.ShowLeaderBoard ();");
 			break;
 		}
 	}

@@ -83,7 +83,7 @@ public class MenuTests : HostScene
     [Fact]
     public void LeaderboardCallsSignInAndSubmitTheScore()
     {
-        LeaderBordTest.UpdateScoreOnard(5, "board");
+        LeaderBordTest.UpdateScoreOnLeaderBoard(5, "board");
         Assert.Contains("Updated faild", Printed);
         LeaderBordTest.score = 7;
         LeaderBordTest.id = "board";
