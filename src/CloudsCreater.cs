@@ -21,9 +21,9 @@ public class CloudsCreater : MonoBehaviour {
         // nothing.
         if (gameObject.tag == "new" && other.name == "Player")
         {
-            GameObject roaden = Instantiate(roads[0], pos.position, Quaternion.identity) as GameObject;
+            GameObject clone = Instantiate(roads[0], pos.position, Quaternion.identity) as GameObject;
             gameObject.tag = "done";
-            roaden.name = "mountainClone";
+            clone.name = "mountainClone";
         }
     }
 }

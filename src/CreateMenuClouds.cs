@@ -23,11 +23,11 @@ public class CreateMenuClouds : MonoBehaviour {
         Debug.Log("OnTriggerEnter   "+ other.name);
         if (other.name == "Clouds")
         {
-            GameObject roaden = Instantiate(roads[0], pos.position, Quaternion.identity) as GameObject;
+            GameObject clone = Instantiate(roads[0], pos.position, Quaternion.identity) as GameObject;
             gameObject.tag = "done";
             // The spawned cloud is named "Clouds" so it fires this trigger again later, continuing
             // the loop.
-            roaden.name = "Clouds";
+            clone.name = "Clouds";
             Destroy(other.gameObject, 0.3f);
         }
     }
